@@ -1,0 +1,20 @@
+using System.Drawing.Drawing2D;
+using System.Net.Mail;
+using System.Security.Cryptography;
+using System.Text.Json;
+using System.Text.RegularExpressions;
+using System.ComponentModel;
+
+namespace LormeVel
+{
+    public partial class MainForm : Form
+    {
+        /// <summary>
+        /// Accepts exactly four uppercase ASCII letters or digits, so lowercase input is rejected.
+        /// </summary>
+        private static readonly Regex ShipDnidRegex = new("^[A-Z0-9]{4}$", RegexOptions.Compiled | RegexOptions.CultureInvariant);
+
+        private sealed record EmpresaChoiceItem(string Value, string DisplayName);
+        private sealed record FormatChoiceItem(string Id, string Name);
+    }
+}

@@ -444,7 +444,7 @@ namespace LormeVel
 			chkEmailEnabled.Checked = email.Enabled;
 
 			// Every provider other than Smtp maps to the second entry.
-			cboEmailProvider.SelectedIndex = email.Provider != EmailProviderType.Smtp ? 1 : 0;
+			cboEmailProvider.SelectedIndex = email.Provider != EmailProviderType.SMTP ? 1 : 0;
 			UpdateEmailProviderVisibility();
 
 			if (email.Smtp != null)

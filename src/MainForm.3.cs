@@ -314,7 +314,7 @@ public partial class MainForm : Form
 
         cfg.Email.Enabled = chkEmailEnabled.Checked;
         // Index 0 means SMTP. Any other index, including -1, means Mailgun.
-        cfg.Email.Provider = cboEmailProvider.SelectedIndex == 0 ? EmailProviderType.Smtp : EmailProviderType.Mailgun;
+        cfg.Email.Provider = cboEmailProvider.SelectedIndex == 0 ? EmailProviderType.SMTP : EmailProviderType.MAILGUN;
         cfg.Email.MaxRetries = (int)numEmailMaxRetries.Value;
         cfg.Email.RetryDelaySeconds = (int)numEmailRetryDelaySeconds.Value;
 

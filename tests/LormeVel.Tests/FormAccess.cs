@@ -10,6 +10,23 @@ internal static class FormAccess
 {
     private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
+    /// <summary>
+    /// Shows the main window and visits each tab once, as a user looking through it would, so
+    /// every tab's controls exist as they do on screen.
+    /// </summary>
+    public static MainForm OpenMainForm()
+    {
+        MainForm form = new MainForm();
+        form.Show();
+        TabControl tabs = form.Field<TabControl>("tabControl");
+        for (int i = tabs.TabPages.Count - 1; i >= 0; i--)
+        {
+            tabs.SelectedIndex = i;
+        }
+
+        return form;
+    }
+
     public static T Field<T>(this object target, string name)
     {
         return (T)FindField(target.GetType(), name).GetValue(target)!;

@@ -3,16 +3,16 @@ namespace LormeVel.Tests;
 public class MainFormStartTests
 {
     [Fact]
-    public void MainWindowOpensOnTheEmptyConfig()
+    public void MainWindowOpensOnTheEmptyConfig() => UiThread.Run(() =>
     {
-        using MainForm form = new MainForm();
-        form.Show();
+        using MainForm form = FormAccess.OpenMainForm();
 
         Assert.Equal(5400m, form.Field<NumericUpDown>("numTcpSocket").Value);
         Assert.Equal(5500m, form.Field<NumericUpDown>("numWatchdogPort").Value);
-        ComboBox formats = form.Field<ComboBox>("comboBox1");
-        Assert.Single(formats.Items);
+        Assert.Single(form.Field<ComboBox>("comboBox1").Items);
         Assert.Equal("Formato 1", form.Field<TextBox>("txtFormatName").Text);
         Assert.Equal(8, form.Field<TabControl>("tabControl").TabPages.Count);
-    }
+        Assert.False((bool)form.Call("HasUnsavedChanges")!);
+        return Task.CompletedTask;
+    });
 }

@@ -9,6 +9,8 @@ namespace LormeVel
         /// </summary>
         public ArchivePacketDetailsForm(ArchivePacketDetails details)
         {
+            // Laid out for Segoe UI 9, as MainForm.
+            Font = new Font("Segoe UI", 9F);
             InitializeComponent();
             txtDetails.Text = BuildDetailsText(details);
             // Puts the caret at the start with nothing selected, so the view opens on the first

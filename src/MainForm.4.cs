@@ -498,31 +498,7 @@ public partial class MainForm : Form
             SetArchiveSearchBusy(true);
             _databaseSearchStatusLabel.Text = "Exportando...";
 
-            // The export ignores the page number and page size fields and always walks from page 1
-            // in pages of 200, so every matching row is written.
-            var exportRequest = new ArchivePacketSearchRequest
-            {
-                StartUtc = request.StartUtc,
-                EndUtc = request.EndUtc,
-                ShipName = request.ShipName,
-                SenderImei = request.SenderImei,
-                AssignedMrn = request.AssignedMrn,
-                PageNumber = 1,
-                PageSize = 200
-            };
-            var exportedItems = new List<ArchivePacketSearchItem>();
-            ArchivePacketSearchPage? page = null;
-
-            do
-            {
-                page = await _client.SearchArchivePacketsAsync(connectionSettings, exportRequest);
-                exportedItems.AddRange(page.Items);
-                _databaseSearchStatusLabel.Text = page.TotalPages <= 1
-                    ? $"Exportando {exportedItems.Count} resultado(s)..."
-                    : $"Exportando pagina {page.PageNumber}/{page.TotalPages}...";
-                exportRequest.PageNumber++;
-            } while (page.PageNumber < page.TotalPages);
-
+            var exportedItems = await ReadAllArchiveSearchPagesAsync(connectionSettings, request);
             var csv = BuildArchiveCsv(exportedItems);
             // UTF8Encoding(true) writes a byte order mark so spreadsheet tools detect UTF-8.
             await File.WriteAllTextAsync(dialog.FileName, csv, new UTF8Encoding(true));
@@ -536,6 +512,38 @@ public partial class MainForm : Form
         {
             SetArchiveSearchBusy(false);
         }
+    }
+
+    private async Task<List<ArchivePacketSearchItem>> ReadAllArchiveSearchPagesAsync(
+        ClientConnectionSettings connectionSettings,
+        ArchivePacketSearchRequest request)
+    {
+        // The export ignores the page number and page size fields and always walks from page 1
+        // in pages of 200, so every matching row is written.
+        var exportRequest = new ArchivePacketSearchRequest
+        {
+            StartUtc = request.StartUtc,
+            EndUtc = request.EndUtc,
+            ShipName = request.ShipName,
+            SenderImei = request.SenderImei,
+            AssignedMrn = request.AssignedMrn,
+            PageNumber = 1,
+            PageSize = 200
+        };
+        var exportedItems = new List<ArchivePacketSearchItem>();
+        ArchivePacketSearchPage? page = null;
+
+        do
+        {
+            page = await _client.SearchArchivePacketsAsync(connectionSettings, exportRequest);
+            exportedItems.AddRange(page.Items);
+            _databaseSearchStatusLabel.Text = page.TotalPages <= 1
+                ? $"Exportando {exportedItems.Count} resultado(s)..."
+                : $"Exportando pagina {page.PageNumber}/{page.TotalPages}...";
+            exportRequest.PageNumber++;
+        } while (page.PageNumber < page.TotalPages);
+
+        return exportedItems;
     }
 
     private async Task OnArchiveSearchSelectionChangedAsync()

@@ -1021,7 +1021,7 @@ public partial class MainForm
         // _databaseSearchStatusLabel
         // 
         _databaseSearchStatusLabel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-        _databaseSearchStatusLabel.Location = new System.Drawing.Point(23, 616);
+        _databaseSearchStatusLabel.Location = new System.Drawing.Point(657, 667);
         _databaseSearchStatusLabel.Name = "_databaseSearchStatusLabel";
         _databaseSearchStatusLabel.Size = new System.Drawing.Size(350, 23);
         _databaseSearchStatusLabel.TabIndex = 17;

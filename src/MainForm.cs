@@ -272,6 +272,9 @@ public partial class MainForm : Form
     /// </summary>
     public MainForm()
     {
+        // The designer laid the form out for Segoe UI 9, the default font of newer .NET. With
+        // .NET Framework's smaller default, short buttons lose their text.
+        Font = new Font("Segoe UI", 9F);
         InitializeComponent();
         _recipientPairGrids.Add(dgvPares);
         _recipientPairGrids.Add(dgvAlarmasGenerales);

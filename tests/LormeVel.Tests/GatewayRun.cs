@@ -9,10 +9,13 @@ namespace LormeVel.Tests;
 /// </summary>
 internal sealed class GatewayRun : IDisposable
 {
-    private readonly GatewayServer _server = new GatewayServer(Path.Combine(AppContext.BaseDirectory, "data"));
+    public static readonly string SampleData = Path.Combine(AppContext.BaseDirectory, "data");
 
-    public GatewayRun()
+    private readonly GatewayServer _server;
+
+    public GatewayRun(string? dataFolder = null)
     {
+        _server = new GatewayServer(dataFolder ?? SampleData);
         _server.Start(0);
         Settings.Default.ServerAddress = "127.0.0.1";
         Settings.Default.ServerPort = _server.Port;

@@ -6,6 +6,7 @@ namespace LormeVel
         private System.Windows.Forms.Label label1;
         private LinkLabel linkLabel1;
         private LinkLabel linkLabel2;
+        private LinkLabel linkLabel3;
         private PictureBox pictureBox1;
 
         protected override void Dispose(bool disposing)
@@ -25,6 +26,7 @@ namespace LormeVel
             label1 = new System.Windows.Forms.Label();
             linkLabel1 = new System.Windows.Forms.LinkLabel();
             linkLabel2 = new System.Windows.Forms.LinkLabel();
+            linkLabel3 = new System.Windows.Forms.LinkLabel();
             pictureBox1 = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)pictureBox1).BeginInit();
             SuspendLayout();
@@ -45,6 +47,7 @@ namespace LormeVel
             linkLabel1.TabIndex = 1;
             linkLabel1.TabStop = true;
             linkLabel1.Text = "vendor.example";
+            linkLabel1.LinkClicked += linkLabel1_LinkClicked;
             linkLabel2.AutoSize = true;
             linkLabel2.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             linkLabel2.Location = new System.Drawing.Point(38, 280);
@@ -54,6 +57,17 @@ namespace LormeVel
             linkLabel2.TabIndex = 2;
             linkLabel2.TabStop = true;
             linkLabel2.Text = "info@vendor.example";
+            linkLabel2.LinkClicked += linkLabel2_LinkClicked;
+            linkLabel3.AutoSize = true;
+            linkLabel3.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            linkLabel3.Location = new System.Drawing.Point(38, 332);
+            linkLabel3.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            linkLabel3.Name = "linkLabel3";
+            linkLabel3.Size = new System.Drawing.Size(92, 17);
+            linkLabel3.TabIndex = 4;
+            linkLabel3.TabStop = true;
+            linkLabel3.Text = "Icono de Icons8";
+            linkLabel3.LinkClicked += linkLabel3_LinkClicked;
             pictureBox1.Image = (System.Drawing.Image)resources.GetObject("pictureBox1.Image");
             pictureBox1.Location = new System.Drawing.Point(38, 29);
             pictureBox1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
@@ -65,6 +79,7 @@ namespace LormeVel
             AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(505, 366);
+            Controls.Add(linkLabel3);
             Controls.Add(pictureBox1);
             Controls.Add(linkLabel2);
             Controls.Add(linkLabel1);

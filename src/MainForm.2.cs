@@ -720,7 +720,13 @@ namespace LormeVel
 					comboBox1.SelectedValue = format.Id;
 				}
 
-				txtFormatName.Text = format.Name ?? "";
+				// While the name is being typed, the box already holds it; assigning it again would
+				// drop a trailing space and move the caret to the start.
+				if (!string.Equals(txtFormatName.Text.Trim(), format.Name, StringComparison.Ordinal))
+				{
+					txtFormatName.Text = format.Name ?? "";
+				}
+
 				tbSubject.Text = format.EmailSubject ?? "";
 				tbFormat.Text = format.Body ?? "";
 				cbSendAttachment.Checked = format.SendAttachment;

@@ -2016,7 +2016,7 @@ public partial class MainForm
         // label3
         // 
         label3.AutoSize = true;
-        label3.Location = new System.Drawing.Point(8, 67);
+        label3.Location = new System.Drawing.Point(8, 96);
         label3.Name = "label3";
         label3.Size = new System.Drawing.Size(49, 15);
         label3.TabIndex = 5;

@@ -424,6 +424,7 @@ public partial class MainForm : Form
             grid.DataError += OnGridDataError;
             grid.CellClick += OnRecipientGridCellClick;
             grid.EditingControlShowing += OnRecipientGridEditingControlShowing;
+            grid.CellFormatting += OnRecipientGridCellFormatting;
         }
 
         // The recipient and search grids show only their designer columns. Without this, binding a
@@ -493,6 +494,24 @@ public partial class MainForm : Form
         if (!grid.IsCurrentCellInEditMode)
         {
             grid.BeginEdit(true);
+        }
+    }
+
+    /// <summary>
+    /// A format combo cell holds the format id. .NET shows the name of the matching choice, but
+    /// Mono's combo cells show the id itself, so the name is given here.
+    /// </summary>
+    private static void OnRecipientGridCellFormatting(object? sender, DataGridViewCellFormattingEventArgs e)
+    {
+        if (sender is DataGridView grid && e.ColumnIndex >= 0 && e.Value is string formatId &&
+            grid.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn { DataSource: IEnumerable<FormatChoiceItem> choices })
+        {
+            FormatChoiceItem? choice = choices.FirstOrDefault(item => item.Id == formatId);
+            if (choice != null)
+            {
+                e.Value = choice.Name;
+                e.FormattingApplied = true;
+            }
         }
     }
 }

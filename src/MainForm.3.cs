@@ -617,6 +617,9 @@ public partial class MainForm : Form
         // none is left.
         ReassignFormatReferences(_loadedFormatId, fallbackFormatId);
         RefreshFormatSelectors(fallbackFormatId);
+        // The selected ship's grid still holds the deleted id and would write it back, so it is
+        // reloaded from the reassigned config.
+        LoadSelectedShipToFields();
     }
 
     private void ReassignFormatReferences(string deletedFormatId, string fallbackFormatId)

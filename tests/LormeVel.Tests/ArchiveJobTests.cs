@@ -53,7 +53,6 @@ public class ArchiveJobTests
         Assert.Equal(
             "La fecha/hora fin debe ser mayor o igual al inicio.",
             Assert.Throws<InvalidOperationException>(() => form.Call("BuildArchiveSearchRequest")).Message);
-        return Task.CompletedTask;
     });
 
     [Fact]

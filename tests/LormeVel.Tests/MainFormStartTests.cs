@@ -13,6 +13,5 @@ public class MainFormStartTests
         Assert.Equal("Formato 1", form.Field<TextBox>("txtFormatName").Text);
         Assert.Equal(8, form.Field<TabControl>("tabControl").TabPages.Count);
         Assert.False((bool)form.Call("HasUnsavedChanges")!);
-        return Task.CompletedTask;
     });
 }

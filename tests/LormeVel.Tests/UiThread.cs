@@ -9,6 +9,15 @@ internal static class UiThread
 {
     private static readonly Lazy<SynchronizationContext> Context = new Lazy<SynchronizationContext>(StartMessageLoop);
 
+    public static void Run(Action test)
+    {
+        Run(() =>
+        {
+            test();
+            return Task.CompletedTask;
+        });
+    }
+
     public static void Run(Func<Task> test)
     {
         TaskCompletionSource<bool> done = new TaskCompletionSource<bool>();

@@ -915,9 +915,12 @@ namespace LormeVel
 			tvShips.EndUpdate();
 			tvShips.ExpandAll();
 
+			// AfterSelect does not fire while the Barcos tab has never been shown, so the selected
+			// ship's fields are loaded here.
 			if (selectedNode != null)
 			{
 				tvShips.SelectedNode = selectedNode;
+				LoadSelectedShipToFields();
 				return;
 			}
 
@@ -925,6 +928,7 @@ namespace LormeVel
 			if (firstShipNode != null)
 			{
 				tvShips.SelectedNode = firstShipNode;
+				LoadSelectedShipToFields();
 				return;
 			}
 

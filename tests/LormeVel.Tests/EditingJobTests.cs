@@ -72,6 +72,29 @@ public class EditingJobTests
     });
 
     [Fact]
+    public void OpenThenSaveKeepsEveryShipWithNoTabVisited() => UiThread.Run(() =>
+    {
+        string path = Path.GetTempFileName();
+        try
+        {
+            using MainForm form = FormAccess.OpenMainForm();
+            OpenFile(form, Path.Combine(GatewayRun.SampleData, "config.json"));
+            Assert.False((bool)form.Call("HasUnsavedChanges")!);
+
+            form.SetField("_currentFilePath", path);
+            form.Call("SaveFile");
+
+            Config saved = JsonSerializer.Deserialize<Config>(File.ReadAllText(path))!;
+            Assert.Equal(new[] { "Albatros", "Santa Maria, II" }, saved.Ships.Select(ship => ship.Nombre));
+            Assert.Equal(("AB12", "format-reporte"), (saved.Ships[0].Dnid, saved.Ships[0].ParesDestinatarios[0].Formato));
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    });
+
+    [Fact]
     public void UnsavedEditsAreAskedAboutAndNoneLetTheWindowClose() => UiThread.Run(() =>
     {
         MainForm form = FormAccess.OpenMainForm();

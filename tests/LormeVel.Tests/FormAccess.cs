@@ -11,19 +11,12 @@ internal static class FormAccess
     private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
     /// <summary>
-    /// Shows the main window and visits each tab once, as a user looking through it would, so
-    /// every tab's controls exist as they do on screen.
+    /// Shows the main window as the program starts it, on General with no other tab visited.
     /// </summary>
     public static MainForm OpenMainForm()
     {
         MainForm form = new MainForm();
         form.Show();
-        TabControl tabs = form.Field<TabControl>("tabControl");
-        for (int i = tabs.TabPages.Count - 1; i >= 0; i--)
-        {
-            tabs.SelectedIndex = i;
-        }
-
         return form;
     }
 

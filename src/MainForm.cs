@@ -425,6 +425,8 @@ public partial class MainForm : Form
             grid.CellClick += OnRecipientGridCellClick;
             grid.EditingControlShowing += OnRecipientGridEditingControlShowing;
             grid.CellFormatting += OnRecipientGridCellFormatting;
+            grid.CellValueChanged += OnRecipientGridCellValueChanged;
+            grid.EditingControlShowing += OnRecipientGridComboEditingControlShowing;
         }
 
         // The recipient and search grids show only their designer columns. Without this, binding a
@@ -512,6 +514,47 @@ public partial class MainForm : Form
                 e.Value = choice.Name;
                 e.FormattingApplied = true;
             }
+        }
+    }
+
+    /// <summary>
+    /// The mirror of OnRecipientGridCellFormatting. .NET parses the name picked in a combo cell
+    /// back to its choice's id, but Mono's combo cells commit the name itself, so it is replaced
+    /// here by its format's id.
+    /// </summary>
+    private static void OnRecipientGridCellValueChanged(object? sender, DataGridViewCellEventArgs e)
+    {
+        if (sender is DataGridView grid && e.RowIndex >= 0 && e.ColumnIndex >= 0 && grid[e.ColumnIndex, e.RowIndex].Value is string formatName &&
+            grid.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn { DataSource: IEnumerable<FormatChoiceItem> choices })
+        {
+            FormatChoiceItem? choice = choices.FirstOrDefault(item => item.Name == formatName);
+            if (choice != null)
+            {
+                grid[e.ColumnIndex, e.RowIndex].Value = choice.Id;
+            }
+        }
+    }
+
+    /// <summary>
+    /// .NET's combo editing control marks its cell dirty when an item is picked, so
+    /// CommitCurrentCell commits the pick at once. Mono's does not, so the pick is committed here.
+    /// </summary>
+    private static void OnRecipientGridComboEditingControlShowing(object? sender, DataGridViewEditingControlShowingEventArgs e)
+    {
+        if (e.Control is ComboBox comboBox)
+        {
+            // The editing control is reused from one edit to the next, so the handler is attached
+            // once.
+            comboBox.SelectionChangeCommitted -= OnEditingComboSelectionChangeCommitted;
+            comboBox.SelectionChangeCommitted += OnEditingComboSelectionChangeCommitted;
+        }
+    }
+
+    private static void OnEditingComboSelectionChangeCommitted(object? sender, EventArgs e)
+    {
+        if (sender is IDataGridViewEditingControl { EditingControlDataGridView: DataGridView grid })
+        {
+            grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
     }
 }

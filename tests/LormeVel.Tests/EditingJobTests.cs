@@ -215,6 +215,27 @@ public class EditingJobTests
     });
 
     [Fact]
+    public void AFormatPickedInAPairCellIsStoredAsItsId() => UiThread.Run(() =>
+    {
+        using MainForm form = FormAccess.OpenMainForm();
+        OpenFile(form, Path.Combine(GatewayRun.SampleData, "config.json"));
+        form.Field<TabControl>("tabControl").SelectedTab = form.Field<TabPage>("tabShips");
+        DataGridView pairs = form.Field<DataGridView>("dgvPares");
+
+        pairs.CurrentCell = pairs.Rows[0].Cells[1];
+        pairs.BeginEdit(true);
+        ComboBox editor = (ComboBox)pairs.EditingControl;
+        editor.SelectedIndex = editor.FindStringExact("Breve");
+        // What the drop-down list raises when an item is clicked; the pick commits at once.
+        editor.Call("OnSelectionChangeCommitted", EventArgs.Empty);
+        Assert.Equal("format-breve", ReadConfigFromUi(form).Ships[0].ParesDestinatarios[0].Formato);
+        pairs.EndEdit();
+
+        List<ParesDestinatariosEntry> read = (List<ParesDestinatariosEntry>)form.Call("ReadRecipientPairsFromGrid", pairs)!;
+        Assert.Equal("format-breve", Assert.Single(read).Formato);
+    });
+
+    [Fact]
     public void NotificationSettingsGoIntoTheConfig() => UiThread.Run(() =>
     {
         using MainForm form = FormAccess.OpenMainForm();

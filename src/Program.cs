@@ -11,6 +11,9 @@ internal static class Program
     {
         // Must run before the first form is created.
         ApplicationConfiguration.Initialize();
+        // An error that leaves a menu handler carries a message for the user: it is shown, and
+        // the program goes on.
+        Application.ThreadException += (_, e) => MessageBox.Show(e.Exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         Application.Run(new MainForm());
     }
 }

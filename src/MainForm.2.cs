@@ -279,9 +279,6 @@ namespace LormeVel
                 string? selectedKey = tvShipStatus.SelectedNode?.Tag as string;
                 _shipStatuses = await _client.GetShipStatusAsync(settings);
                 PopulateShipStatusTree(_shipStatuses, selectedKey);
-                // The tree fills with its selection handler held off, so the selected ship's
-                // fields are loaded once here.
-                LoadSelectedShipStatusToFields();
             }
             catch (Exception ex)
             {

@@ -12,7 +12,7 @@ public partial class MainForm : Form
     {
         // The flag stays set while the tree is cleared and the selection is set, so
         // LoadSelectedShipStatusToFields returns early for these events. It is reset in finally
-        // even if population throws.
+        // even if population throws, and the selected ship's fields are then loaded once.
         _loadingShipStatus = true;
         try
         {
@@ -56,6 +56,7 @@ public partial class MainForm : Form
         finally
         {
             _loadingShipStatus = false;
+            LoadSelectedShipStatusToFields();
         }
     }
 

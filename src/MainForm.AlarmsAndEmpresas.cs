@@ -229,15 +229,15 @@ public partial class MainForm : Form
             return;
         }
 
-        var selectedEmpresaNode = GetSelectedEmpresa();
-        if (selectedEmpresaNode == null)
+        var selectedEmpresa = GetSelectedEmpresa();
+        if (selectedEmpresa == null)
         {
             return;
         }
 
         // With normalizeFormat false, every recipient read here gets an empty Formato, whatever
         // the format column holds.
-        selectedEmpresaNode.DestinatariosAlarmas = ReadAlarmRecipientsFromGrid(
+        selectedEmpresa.DestinatariosAlarmas = ReadAlarmRecipientsFromGrid(
             dgvEmpresaDestinatariosAlarmas,
             normalizeFormat: false);
     }

@@ -190,7 +190,7 @@ public partial class MainForm
         label2 = new Label();
         tbSubject = new TextBox();
         tbFormat = new TextBox();
-        comboBox1 = new ComboBox();
+        cboFormat = new ComboBox();
         tabShipStatus = new TabPage();
         txtShipStatusRecentReports = new TextBox();
         lblShipStatusRecentReports = new Label();
@@ -1876,7 +1876,7 @@ public partial class MainForm
         tabFormats.Controls.Add(label2);
         tabFormats.Controls.Add(tbSubject);
         tabFormats.Controls.Add(tbFormat);
-        tabFormats.Controls.Add(comboBox1);
+        tabFormats.Controls.Add(cboFormat);
         tabFormats.Location = new System.Drawing.Point(4, 24);
         tabFormats.Name = "tabFormats";
         tabFormats.Padding = new Padding(3);
@@ -2049,14 +2049,14 @@ public partial class MainForm
         tbFormat.TabIndex = 1;
         tbFormat.Text = resources.GetString("tbFormat.Text");
         // 
-        // comboBox1
+        // cboFormat
         // 
-        comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
-        comboBox1.FormattingEnabled = true;
-        comboBox1.Location = new System.Drawing.Point(8, 6);
-        comboBox1.Name = "comboBox1";
-        comboBox1.Size = new System.Drawing.Size(160, 23);
-        comboBox1.TabIndex = 0;
+        cboFormat.DropDownStyle = ComboBoxStyle.DropDownList;
+        cboFormat.FormattingEnabled = true;
+        cboFormat.Location = new System.Drawing.Point(8, 6);
+        cboFormat.Name = "cboFormat";
+        cboFormat.Size = new System.Drawing.Size(160, 23);
+        cboFormat.TabIndex = 0;
         // 
         // tabShipStatus
         // 

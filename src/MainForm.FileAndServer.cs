@@ -700,7 +700,7 @@ namespace LormeVel
 				if (format == null)
 				{
 					_loadedFormatId = null;
-					comboBox1.SelectedIndex = -1;
+					cboFormat.SelectedIndex = -1;
 					txtFormatName.Text = "";
 					tbSubject.Text = "";
 					tbFormat.Text = "";
@@ -712,9 +712,9 @@ namespace LormeVel
 				}
 
 				_loadedFormatId = format.Id;
-				if (!string.Equals(comboBox1.SelectedValue as string, format.Id, StringComparison.Ordinal))
+				if (!string.Equals(cboFormat.SelectedValue as string, format.Id, StringComparison.Ordinal))
 				{
-					comboBox1.SelectedValue = format.Id;
+					cboFormat.SelectedValue = format.Id;
 				}
 
 				// While the name is being typed, the box already holds it; assigning it again would
@@ -801,7 +801,7 @@ namespace LormeVel
 			// Must run before loading the new selection. _loadedFormatId still points at the
 			// previous format, whose edits would otherwise be lost.
 			SaveCurrentFormatFromForm();
-			LoadFormatToForm(FindFormatById(comboBox1.SelectedValue as string));
+			LoadFormatToForm(FindFormatById(cboFormat.SelectedValue as string));
 		}
 
 		private void OnFormatFieldChanged(object? sender, EventArgs e)

@@ -549,10 +549,10 @@ public partial class MainForm : Form
         {
             // The list is unbound first so the new list always rebinds. The display and value
             // members are set before the new DataSource is assigned.
-            comboBox1.DataSource = null;
-            comboBox1.DisplayMember = nameof(FormatChoiceItem.Name);
-            comboBox1.ValueMember = nameof(FormatChoiceItem.Id);
-            comboBox1.DataSource = choices;
+            cboFormat.DataSource = null;
+            cboFormat.DisplayMember = nameof(FormatChoiceItem.Name);
+            cboFormat.ValueMember = nameof(FormatChoiceItem.Id);
+            cboFormat.DataSource = choices;
 
             foreach (var grid in _recipientPairGrids)
             {
@@ -572,7 +572,7 @@ public partial class MainForm : Form
                 selectedId = choices[0].Id;
             }
 
-            comboBox1.SelectedValue = selectedId;
+            cboFormat.SelectedValue = selectedId;
             LoadFormatToForm(FindFormatById(selectedId));
         }
         finally

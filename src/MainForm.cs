@@ -94,7 +94,7 @@ public partial class MainForm : Form
     private DataGridViewTextBoxColumn _databaseSearchResultsLatitudeColumn;
     private DataGridViewTextBoxColumn _databaseSearchResultsLongitudeColumn;
     private TextBox tbFormat;
-    private ComboBox comboBox1;
+    private ComboBox cboFormat;
     private Button btnDeleteFormat;
     private Button btnAddFormat;
     private Label lblFormatName;
@@ -382,7 +382,7 @@ public partial class MainForm : Form
         _databaseExportButton.Click += async (_, _) => await ExportArchiveSearchResultsAsync();
         _databaseSearchResultsGrid.SelectionChanged += async (_, _) => await OnArchiveSearchSelectionChangedAsync();
 
-        comboBox1.SelectedIndexChanged += OnFormatComboBoxSelectionChanged;
+        cboFormat.SelectedIndexChanged += OnFormatComboBoxSelectionChanged;
         txtFormatName.TextChanged += OnFormatFieldChanged;
         tbSubject.TextChanged += OnFormatFieldChanged;
         tbFormat.TextChanged += OnFormatTextBoxChanged;

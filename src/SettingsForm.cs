@@ -44,13 +44,13 @@ namespace LormeVel
             // Any exception from building or saving keeps the dialog open and shows its message.
             try
             {
-                var ok = ClientConnectionSettings.Create(
+                var settings = ClientConnectionSettings.Create(
                     txtServerAddress.Text,
                     (int)numServerPort.Value,
                     txtConnectionToken.Text,
                     (int)numMaxResponseBytes.Value,
                     (int)numRequestTimeoutSeconds.Value);
-                ok.SaveToAppSettings();
+                settings.SaveToAppSettings();
                 // On a modal dialog, callers of ShowDialog receive OK only from here.
                 DialogResult = DialogResult.OK;
                 Close();

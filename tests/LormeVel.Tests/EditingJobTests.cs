@@ -60,7 +60,7 @@ public class EditingJobTests
 
             File.WriteAllText(path, "{\"general\":{\"format1\":\"Cuerpo uno\",\"format3\":\"Cuerpo tres\"}}");
             OpenFile(reopened, path);
-            ComboBox formats = reopened.Field<ComboBox>("comboBox1");
+            ComboBox formats = reopened.Field<ComboBox>("cboFormat");
             Assert.Equal(new[] { "Formato 1", "Formato 3" }, formats.Items.Cast<object>().Select(formats.GetItemText));
             Assert.Equal("Cuerpo uno", reopened.Field<TextBox>("tbFormat").Text);
         }
@@ -291,7 +291,7 @@ public class EditingJobTests
         MessageFormat second = ReadConfigFromUi(form).General.Formats![1];
         Assert.Equal(("Alerta corta", "%DNID %MRN", "Posicion %LAT %LON"), (second.Name, second.EmailSubject, second.Body));
         Assert.Equal((true, "%MRN.txt", "%DNID;%MRN"), (second.SendAttachment, second.AttachmentFilename, second.AttachmentBody));
-        ComboBox formats = form.Field<ComboBox>("comboBox1");
+        ComboBox formats = form.Field<ComboBox>("cboFormat");
         Assert.Equal(new[] { "Formato 1", "Alerta corta" }, formats.Items.Cast<object>().Select(formats.GetItemText));
 
         form.Call("DeleteSelectedFormat");

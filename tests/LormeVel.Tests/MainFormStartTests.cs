@@ -9,7 +9,7 @@ public class MainFormStartTests
 
         Assert.Equal(5400m, form.Field<NumericUpDown>("numTcpSocket").Value);
         Assert.Equal(5500m, form.Field<NumericUpDown>("numWatchdogPort").Value);
-        Assert.Single(form.Field<ComboBox>("comboBox1").Items);
+        Assert.Single(form.Field<ComboBox>("cboFormat").Items);
         Assert.Equal("Formato 1", form.Field<TextBox>("txtFormatName").Text);
         Assert.Equal(8, form.Field<TabControl>("tabControl").TabPages.Count);
         Assert.False((bool)form.Call("HasUnsavedChanges")!);

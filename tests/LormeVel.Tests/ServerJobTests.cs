@@ -46,7 +46,7 @@ public class ServerJobTests
         Assert.Equal("AB12", form.Field<TextBox>("txtShipDnid").Text);
         Assert.Equal("Pesquera Austral", form.Field<TextBox>("txtEmpresaNombre").Text);
         Assert.Equal("smtp.pesquera-austral.example", form.Field<TextBox>("txtSmtpHost").Text);
-        Assert.Equal(2, form.Field<ComboBox>("comboBox1").Items.Count);
+        Assert.Equal(2, form.Field<ComboBox>("cboFormat").Items.Count);
         Assert.Equal("Reporte", form.Field<TextBox>("txtFormatName").Text);
         Assert.False((bool)form.Call("HasUnsavedChanges")!);
     });

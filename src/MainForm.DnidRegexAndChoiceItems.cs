@@ -1,9 +1,4 @@
-using System.Drawing.Drawing2D;
-using System.Net.Mail;
-using System.Security.Cryptography;
-using System.Text.Json;
 using System.Text.RegularExpressions;
-using System.ComponentModel;
 
 namespace LormeVel
 {

@@ -25,8 +25,7 @@ namespace LormeVel
                 return;
             }
 
-            Control editingControl = e.Control;
-            ComboBox comboBox = editingControl as ComboBox;
+            ComboBox comboBox = e.Control as ComboBox;
             if (comboBox == null)
             {
                 return;

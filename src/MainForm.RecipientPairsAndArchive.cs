@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Text;
-using System.Text.Json;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -531,7 +529,7 @@ public partial class MainForm : Form
             PageSize = 200
         };
         var exportedItems = new List<ArchivePacketSearchItem>();
-        ArchivePacketSearchPage? page = null;
+        ArchivePacketSearchPage page;
 
         do
         {
@@ -671,7 +669,7 @@ public partial class MainForm : Form
         foreach (var item in items)
         {
             builder.Append(EscapeCsv(item.Id.ToString(CultureInfo.InvariantCulture))); builder.Append(',');
-            builder.Append(EscapeCsv(FormatCsvDateTime((DateTime?)item.ReceivedUtc))); builder.Append(',');
+            builder.Append(EscapeCsv(FormatCsvDateTime(item.ReceivedUtc))); builder.Append(',');
             builder.Append(EscapeCsv(item.ShipName)); builder.Append(',');
             builder.Append(EscapeCsv(item.SenderImei)); builder.Append(',');
             builder.Append(EscapeCsv(item.AssignedMrn?.ToString(CultureInfo.InvariantCulture) ?? string.Empty)); builder.Append(',');

@@ -1,7 +1,5 @@
 using System.Globalization;
-using System.Text.Json;
 using System.Net.Mail;
-using System.Net.Sockets;
 using System.Text;
 
 namespace LormeVel;

@@ -33,10 +33,10 @@ namespace LormeVel
             var s = Properties.Settings.Default;
             // A blank stored address shows the default instead of an empty box.
             txtServerAddress.Text = string.IsNullOrWhiteSpace(s.ServerAddress) ? "vms.example" : s.ServerAddress;
-            numServerPort.Value = Clamp(numServerPort, s.ServerPort, 5700);
+            numServerPort.Value = Clamp(numServerPort, s.ServerPort, ClientConnectionSettings.DefaultPort);
             txtConnectionToken.Text = s.ConnectionToken ?? string.Empty;
-            numMaxResponseBytes.Value = Clamp(numMaxResponseBytes, s.MaxResponseBytes, 10485760);
-            numRequestTimeoutSeconds.Value = Clamp(numRequestTimeoutSeconds, s.RequestTimeoutSeconds, 30);
+            numMaxResponseBytes.Value = Clamp(numMaxResponseBytes, s.MaxResponseBytes, ClientConnectionSettings.DefaultMaxResponseBytes);
+            numRequestTimeoutSeconds.Value = Clamp(numRequestTimeoutSeconds, s.RequestTimeoutSeconds, ClientConnectionSettings.DefaultRequestTimeoutSeconds);
         }
 
         private void btnSave_Click(object? sender, EventArgs e)
